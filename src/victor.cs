@@ -203,7 +203,6 @@ public class victor : MonoBehaviour
 		{
 			startgame();
 		}
-		bFirstStart = false;
 		setWind();
 	}
 	void screenAdapter()
@@ -369,6 +368,7 @@ public class victor : MonoBehaviour
 				{
 					bFillingPower = false;
 					startOverPower = false;
+					overPowerTime = 0;
 					prelandadjust = 0;
 					audioSc.StopCharge();
 					jump();
@@ -735,6 +735,7 @@ public class victor : MonoBehaviour
 		{
 			tipsObj.SetActive(true);
 		}
+		bFirstStart = false;
 		windObj.SetActive(true);
 		curMode = eGameMode.GM_GAMING;
 	}
