@@ -246,7 +246,7 @@ public class victor : MonoBehaviour
 		initY = -7f;
 		continueTime = 1;
 		curWind = 0f;
-		// jump writes wind into the global gravity; only this line and jump set its x component.
+		// jump writes wind into the global gravity; only this line, jump and continuegame set its x component.
 		Physics2D.gravity = new Vector2(0, Physics2D.gravity.y);
 		// BestScore is written back by gameover only when beaten.
 		BestScore = data.config.bestScore;
@@ -598,7 +598,7 @@ public class victor : MonoBehaviour
 	}
 	void mountainmoveDelta()
 	{
-		// Mountains past x -12 are only taken out of the list here.
+		// Mountains past x -12 are taken out of the list and destroyed here.
 		List<GameObject> outmountain = new List<GameObject>();
 		for (int i = 0; i < mountains.Count; i++)
 		{
@@ -613,6 +613,7 @@ public class victor : MonoBehaviour
 		for (int i = 0; i < outmountain.Count; i++)
 		{
 			mountains.Remove(outmountain[i]);
+			Destroy(outmountain[i]);
 		}
 		// The list is never empty: createMountain_start fills it and new ones are appended until
 		// the last lies at x 12 or beyond.
@@ -777,6 +778,7 @@ public class victor : MonoBehaviour
 		roleObj.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
 		rigid_role.velocity = Vector2.zero;
 		rigid_role.angularVelocity = 0f;
+		Physics2D.gravity = new Vector2(0, Physics2D.gravity.y);
 		power = 0f;
 		curMode = eGameMode.GM_GAMING;
 		bContinueBack = true;

@@ -1,8 +1,8 @@
 /*
- * Mirrors the game's wind on a gauge. setwind runs on start, on enable, and whenever the game
- * raises its wind event. It flips the vane to face the wind and sets the target fill to the wind's
- * magnitude over maxWind. Each frame innerAnim moves the fill toward that target by at most 0.03,
- * so going from 0 to 0.5 takes 17 frames.
+ * Mirrors the game's wind on a gauge. setwind runs on start, on enable, and, while enabled,
+ * whenever the game raises its wind event. It flips the vane to face the wind and sets the target
+ * fill to the wind's magnitude over maxWind. Each frame innerAnim moves the fill toward that target
+ * by at most 0.03, so going from 0 to 0.5 takes 17 frames.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -64,6 +64,10 @@ public class wind : MonoBehaviour
 		barImage = barObj.GetComponent<Image>();
 		vicSc.windEvent += setwind;
 		setwind();
+	}
+	void OnDisable()
+	{
+		vicSc.windEvent -= setwind;
 	}
 
 	void setwind()

@@ -124,6 +124,7 @@ public class jobs
 	public void continue_drops_the_role_on_the_first_platform_once_a_round()
 	{
 		victor vic = play.started();
+		vic.curWind = 3f;
 		play.fail();
 		player.frames(2.1f);
 		player.click(vic.gameoverObj, vic.continuegame);
@@ -133,6 +134,7 @@ public class jobs
 		play.until(() => vic.roleObj.GetComponent<Rigidbody2D>().velocity.magnitude == 0);
 		Assert.Equal(mode.GM_GAMING, vic.curMode);
 		Assert.Equal(-4.45f, vic.roleObj.transform.position.y, 3);
+		Assert.Equal(-3.6f, vic.roleObj.transform.position.x, 3);
 		play.fail();
 		player.frames(2.1f);
 		GameOver go = vic.gameoverObj.GetComponent<GameOver>();
