@@ -85,22 +85,21 @@ public class victor : MonoBehaviour
 	public float rectdiagonal = 1.54f;
 
 	/// <summary>
-	/// Here minX and maxX are platform width multipliers copied to minPlatWidth and maxPlatWidth,
-	/// and maxWind goes to windRange, not to the fields of the same names.
+	/// One row of levelmap; setlevel copies each field to the victor field of the same name.
 	/// </summary>
 	class levelItem
 	{
 		public float fillPowerTime; 
-		public float minX;
-		public float maxX;
-		public float maxWind;
+		public float minPlatWidth;
+		public float maxPlatWidth;
+		public float windRange;
 
-		public levelItem(float fPT, float miX, float maX, float maW)
+		public levelItem(float fPT, float minPW, float maxPW, float wR)
 		{
 			this.fillPowerTime = fPT;
-			this.minX = miX;
-			this.maxX = maX;
-			maxWind = maW;
+			this.minPlatWidth = minPW;
+			this.maxPlatWidth = maxPW;
+			windRange = wR;
 		}
 	}
 	public enum eGameMode
@@ -547,9 +546,9 @@ public class victor : MonoBehaviour
 		}
 		levelItem item = levelmap[score];
 		fillPowerTime = item.fillPowerTime;
-		minPlatWidth = item.minX;
-		maxPlatWidth = item.maxX;
-		windRange = item.maxWind;
+		minPlatWidth = item.minPlatWidth;
+		maxPlatWidth = item.maxPlatWidth;
+		windRange = item.windRange;
 	}
 	void buildingmoveDelta()
 	{
