@@ -773,7 +773,7 @@ public class victor : MonoBehaviour
 		gameoverObj.SetActive(false);
 		roleObj.SetActive(true);
 		// Drops the role above the first platform at initX; the platforms are left as they are.
-		roleObj.transform.position = new Vector3(-3.6f, -2f, 0f);
+		roleObj.transform.position = new Vector3(initX, -2f, 0f);
 		roleObj.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
 		rigid_role.velocity = Vector2.zero;
 		rigid_role.angularVelocity = 0f;
