@@ -12,7 +12,7 @@ public class roleJump : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Vector3 v3 = transform.position;
+		
 	}
 
     void OnCollisionEnter2D(Collision2D coll)
