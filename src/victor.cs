@@ -158,8 +158,8 @@ public class victor : MonoBehaviour
 	bool moveInpos_left, moveInpos_right;
 	float movedeltaX = 0.2f;
 	float mountainMoveDeltaX = 0.015f;
-	float moutainWidth = 5.12f;
-	float moutainHeight = 5.12f;
+	float mountainWidth = 5.12f;
+	float mountainHeight = 5.12f;
 
 	/// <summary>
 	/// Target x of the newest platform, written by createBuilding and read by buildingmoveDelta.
@@ -255,8 +255,8 @@ public class victor : MonoBehaviour
 	void Update()
 	{
 		touchOp();
-		// judgDown returns false once in GM_OVER, so gameover runs only once per fall.
-		if (judgDown())
+		// judgeDown returns false once in GM_OVER, so gameover runs only once per fall.
+		if (judgeDown())
 		{
 			gameover();
 		}
@@ -375,7 +375,7 @@ public class victor : MonoBehaviour
 			}
 		}
 	}
-	Boolean judgDown()
+	Boolean judgeDown()
 	{
 		if (curMode == eGameMode.GM_OVER)
 		{
@@ -624,7 +624,7 @@ public class victor : MonoBehaviour
 			float sX = UnityEngine.Random.Range(mountainMinSX, mountainMaxSX);
 			float sY = UnityEngine.Random.Range(mountainMinSY, mountainMaxSY);
 			// Spacing is sX * 5.12 - 1, so sX 1 gives 4.12.
-			float pos_x = lastPos_x + sX * moutainWidth + UnityEngine.Random.Range(mountainXrange_min, mountainXrange_max);
+			float pos_x = lastPos_x + sX * mountainWidth + UnityEngine.Random.Range(mountainXrange_min, mountainXrange_max);
 			obj.transform.localScale = new Vector3(sX, sY);
 			obj.transform.position = new Vector3(pos_x, mountainY);
 			mountains.Add(obj);
@@ -703,11 +703,11 @@ public class victor : MonoBehaviour
 			sY = UnityEngine.Random.Range(mountainMinSY, mountainMaxSY);
 			if (lastPosx < -10000)
 			{
-				pos_x = UnityEngine.Random.Range(-0.5f, moutainWidth / 2) - 5.4f;
+				pos_x = UnityEngine.Random.Range(-0.5f, mountainWidth / 2) - 5.4f;
 			}
 			else
 			{
-				pos_x = lastPosx + sX * moutainWidth + UnityEngine.Random.Range(mountainXrange_min, mountainXrange_max);
+				pos_x = lastPosx + sX * mountainWidth + UnityEngine.Random.Range(mountainXrange_min, mountainXrange_max);
 			}
 			obj.transform.localScale = new Vector3(sX, sY);
 			obj.transform.position = new Vector3(pos_x, mountainY);

@@ -43,12 +43,12 @@ public class wind : MonoBehaviour
 	}
 	void innerAnim()
 	{
-		float dAmonut = curAmount - innerImage.fillAmount;
-		if (dAmonut > moveDelta)
+		float dAmount = curAmount - innerImage.fillAmount;
+		if (dAmount > moveDelta)
 		{
 			innerImage.fillAmount += moveDelta;
 		}
-		else if (dAmonut < -moveDelta)
+		else if (dAmount < -moveDelta)
 		{
 			innerImage.fillAmount -= moveDelta;
 		}
